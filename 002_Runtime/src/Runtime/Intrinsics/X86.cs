@@ -1,0 +1,6 @@
+namespace Unity.Burst.Intrinsics
+{
+    public static partial class X86
+    {
+    }
+}
