@@ -1,5 +1,3 @@
-using static Unity.Burst.Intrinsics.X86;
-
 namespace Unity.Burst.Intrinsics
 {
     public static partial class Arm

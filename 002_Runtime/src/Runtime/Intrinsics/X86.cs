@@ -1,6 +1,0 @@
-namespace Unity.Burst.Intrinsics
-{
-    public static partial class X86
-    {
-    }
-}
