@@ -104,13 +104,13 @@ namespace Unity.Burst.Intrinsics
             [System.Diagnostics.DebuggerStepThrough]
             public static ulong vget_lane_u64(v64 a0, int a1)
             {
-                return (a0).ULong0;
+                return a0.ULong0;
             }
 
             [System.Diagnostics.DebuggerStepThrough]
             public static long vget_lane_s64(v64 a0, int a1)
             {
-                return (a0).SLong0;
+                return a0.SLong0;
             }
 
             [System.Diagnostics.DebuggerStepThrough]
